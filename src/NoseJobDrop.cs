@@ -162,8 +162,7 @@ public class NoseJobDrop : MonoBehaviour, IPointerEnterHandler,IDropHandler {
 				
 				// Fixed world position for the stitch animation; it must match the scene layout.
 				NoseJobDrag.selfID.transform.position=new Vector3(-0.68f,297f,0f);
-				// This call is not started as a coroutine, so it has no effect here.
-				HoverAndRubbing.ComponentStateSwap<iTweenAnimation>(NoseJobDrag.selfID.GetComponent<iTweenAnimation>(),false,1.2f);
+				StartCoroutine(HoverAndRubbing.ComponentStateSwap<iTweenAnimation>(NoseJobDrag.selfID.GetComponent<iTweenAnimation>(),false,1.2f));
 				
 				// Only when SetNextSprite returns true does the step advance to 14; the plain
 				// return below runs either way.
