@@ -4,8 +4,8 @@ using UnityEngine;
 public class DrawQuad : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
-		// Eight vertices are set but only the first four are used by the triangles and UVs, giving
-		// one unit quad facing -z.
+		// Eight vertices are set but only the first four are used by the triangles and given UVs,
+		// giving one unit quad facing -z.
 		Mesh mesh = new Mesh();
 		
 		Vector3[] vertices = new Vector3[8];
@@ -32,7 +32,7 @@ public class DrawQuad : MonoBehaviour {
 		
 		mesh.triangles = tri;
 		
-		Vector2 [] uv = new Vector2[4];
+		Vector2 [] uv = new Vector2[8];
 		uv[0] = new Vector2(0f,1f);
 		uv[1] = new Vector2(1f,1f);
 		uv[2] = new Vector2(0f,0f);
@@ -41,10 +41,10 @@ public class DrawQuad : MonoBehaviour {
 		mesh.uv = uv;
 		
 		Vector3 [] normals = new Vector3[]{
-			Vector3.forward,
-			Vector3.forward,
-			Vector3.forward,
-			Vector3.forward,
+			-Vector3.forward,
+			-Vector3.forward,
+			-Vector3.forward,
+			-Vector3.forward,
 			-Vector3.forward,
 			-Vector3.forward,
 			-Vector3.forward,

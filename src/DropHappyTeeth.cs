@@ -50,7 +50,8 @@ public class DropHappyTeeth : MonoBehaviour,IPointerEnterHandler ,IDropHandler {
 			break;
 		case "MouthWash":
 			mouthWash.SetActive(true);
-			// Mouthwash finishes after 4 s; entering again queues another call.
+			// Mouthwash finishes 4 s after the last entry.
+			CancelInvoke("mouthWashDD");
 			Invoke("mouthWashDD" ,4);
 			break;
 		case "Brush":

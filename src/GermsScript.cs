@@ -31,6 +31,7 @@ public class GermsScript : MonoBehaviour , IPointerClickHandler{
 	public void OnPointerClick( PointerEventData eventData ){
 		n++;
 		print(n);
+		AudioHandler.ado.PlayerA(32);
 		if(n==3) {
 		
 			transform.parent.gameObject.SetActive(false);
@@ -38,7 +39,6 @@ public class GermsScript : MonoBehaviour , IPointerClickHandler{
 			AudioHandler.ado.AnimateA(2);
 			DentistManager.progress[1]=true;	
 		}
-		AudioHandler.ado.PlayerA(32);
 		gameObject.SetActive(false);
 		
 	}

@@ -29,8 +29,7 @@ public class LipStickScript : MonoBehaviour ,IPointerEnterHandler, IPointerExitH
 	 
 		print("enter");
 		referenceTime=Time.time;
-		// Polls every 0.02 s; a new InvokeRepeating is added on each enter and nothing cancels
-		// them.
+		// Polls every 0.02 s until the pointer leaves or the last stage is reached.
 		InvokeRepeating("SpriteChanger",0f,.02f);
 	}
 	
@@ -51,6 +50,7 @@ public class LipStickScript : MonoBehaviour ,IPointerEnterHandler, IPointerExitH
 		else if(time>referenceTime+3 ){
 			upperImage.sprite=upper[3];
 			barImage.sprite=bar[3];
+			CancelInvoke("SpriteChanger");
 			Invoke("DeActive",1.5f);
 		}
 		
@@ -67,6 +67,6 @@ public class LipStickScript : MonoBehaviour ,IPointerEnterHandler, IPointerExitH
 	}
 	
 	public void OnPointerExit(PointerEventData eventData){
-		
+		CancelInvoke("SpriteChanger");
 	}
 }

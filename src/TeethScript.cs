@@ -14,6 +14,7 @@ public class TeethScript : MonoBehaviour , IPointerEnterHandler, IPointerExitHan
 	/// Static count shared by all instances and reset in Start.
 	/// </summary>
 	public static int done=0;
+	private bool isFalling;
 	// Use this for initialization
 	void Start () {
 		done=0;
@@ -36,6 +37,8 @@ public class TeethScript : MonoBehaviour , IPointerEnterHandler, IPointerExitHan
 	
 	public void OnPointerEnter(PointerEventData eventData){
 		anim.Play("Rench");
+		if(isFalling) return;
+		isFalling=true;
 		StartCoroutine(fadeIn());
 	}
 	

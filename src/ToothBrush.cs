@@ -66,8 +66,8 @@ public class ToothBrush : MonoBehaviour , IPointerEnterHandler, IPointerExitHand
 			upperImage.sprite=upper[3];
 			lowerImage.sprite=lower[3];
 			complete=true;
-			// Queued again on every poll after three seconds, so DeActive can run many times;
-			// isPlayOnce keeps the sound and effect to one.
+			// Polling stops here, so DeActive is queued once.
+			CancelInvoke("SpriteChanger");
 			Invoke("DeActive",1.5f);
 		}
 		
@@ -89,5 +89,6 @@ public class ToothBrush : MonoBehaviour , IPointerEnterHandler, IPointerExitHand
 	
 	public void OnPointerExit(PointerEventData eventData){
 		AudioHandler.ado.StopA();
+		CancelInvoke("SpriteChanger");
 	}
 }

@@ -61,6 +61,7 @@ namespace UnityEngine {
 		int frame=-1;
 
 		internal void Step(){
+			if(!Engine.routines.Contains(this)) return;
 			if(!owner.gameObject || !keepWhileInactive && !owner.gameObject.activeInHierarchy) {
 				Engine.routines.Remove(this);
 				return;
@@ -184,7 +185,11 @@ namespace UnityEngine {
 		}
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate){
-			Begin(null, Repeat(methodName, time, repeatRate), true);
+			Begin(methodName, Repeat(methodName, time, repeatRate), true);
+		}
+
+		public void CancelInvoke(string methodName){
+			Engine.routines.RemoveAll(r => r.owner==this && r.keepWhileInactive && r.name==methodName);
 		}
 
 		IEnumerator Repeat(string methodName, float time, float repeatRate){
@@ -206,7 +211,7 @@ namespace UnityEngine {
 
 		// Only coroutines started by that name are stopped, as in Unity.
 		public void StopCoroutine(string methodName){
-			Engine.routines.RemoveAll(r => r.owner==this && r.name==methodName);
+			Engine.routines.RemoveAll(r => r.owner==this && !r.keepWhileInactive && r.name==methodName);
 		}
 
 		// Runs to the first yield at once.

@@ -95,7 +95,12 @@ namespace UnityEngine {
 	public class Mesh : Object {
 		public Vector3[] vertices;
 		public int[] triangles;
-		public Vector2[] uv;
+		Vector2[] uvs;
+		// Rejected, as in Unity, unless it holds one UV a vertex.
+		public Vector2[] uv {
+			get { return uvs; }
+			set { if(value.Length==vertices.Length) uvs=value; }
+		}
 		public Vector3[] normals;
 	}
 

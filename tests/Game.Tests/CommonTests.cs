@@ -52,5 +52,6 @@ public class CommonTests : EngineTest {
 		Assert.Equal(8, mesh.vertices.Length);
 		Assert.Equal(new Vector3(1, -1, 0), mesh.vertices[3]);
 		Assert.Equal(new[] { 0, 1, 2, 3, 2, 1 }, mesh.triangles);
+		Assert.Equal(8, mesh.uv.Length);
 	}
 }

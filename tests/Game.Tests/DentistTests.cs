@@ -33,6 +33,11 @@ public class DentistTests : EngineTest {
 		Assert.True(panel.activeSelf);
 		Assert.Null(level.brush.upperImage.sprite);
 		level.brush.OnPointerEnter(pointer);
+		Engine.Run(0.5f);
+		level.brush.OnPointerExit(pointer);
+		Engine.Run(5f);
+		Assert.False(DentistManager.progress[2]);
+		level.brush.OnPointerEnter(pointer);
 		Engine.Run(1.5f);
 		Assert.Same(level.brush.upper[2], level.brush.upperImage.sprite);
 		Engine.Run(3.1f);
@@ -59,6 +64,8 @@ public class DentistTests : EngineTest {
 
 	[Fact]
 	public void TwoFallenTeethCompleteStep3(){
+		level.teeth[0].OnPointerEnter(pointer);
+		level.teeth[0].OnPointerExit(pointer);
 		level.teeth[0].OnPointerEnter(pointer);
 		Assert.Equal("Rench", level.teeth[0].anim.state);
 		Engine.Run(3.6f);
