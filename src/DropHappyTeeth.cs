@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using System.Collections.Generic;
 
 /// <summary>
 /// Happy-teeth level; unlocks level 1 once three progress flags are set.
@@ -14,7 +13,6 @@ public class DropHappyTeeth : MonoBehaviour,IPointerEnterHandler ,IDropHandler {
 	public GameObject lvlComplete;
 	public GameObject aPointer;
 	public static bool[] progress;
-	static Dictionary<string,int> bx;
 	// Use this for initialization
 	void Start () {
 		progress=new bool[3];

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
@@ -31,7 +30,6 @@ public class NoseJobDrop : MonoBehaviour, IPointerEnterHandler,IDropHandler {
 	public GameObject faceLight;
 	
 	private float delay = 3f;
-	private static Dictionary<string, int> bw;
 	// Use this for initialization
 	void Start () {
 	
