@@ -19,7 +19,7 @@ public class DropZoneSPA : MonoBehaviour,IPointerEnterHandler, IPointerExitHandl
 	public GameObject popUpShampoo;
 	public GameObject rubbingTowel;
 	public GameObject popUpTowel;
-	private int i=0;
+	private int cucumberIndex=0;
 	
 	private float showerTimer;
 	private float shampooTimer;
@@ -54,13 +54,13 @@ public class DropZoneSPA : MonoBehaviour,IPointerEnterHandler, IPointerExitHandl
 		if(ShowerScript.goSelf.name=="Cucumber"){
 			
 			AudioHandler.ado.PlayerA(32);
-			cucumber[i].SetActive(true);
+			cucumber[cucumberIndex].SetActive(true);
 			// The second cucumber completes spa step 4; a third drop indexes past two entries if
 			// the array holds only two.
-			if(i==1)
+			if(cucumberIndex==1)
 				SpaManager.progress[4]=true;
 			
-			i++;
+			cucumberIndex++;
 		}
 	}
 	

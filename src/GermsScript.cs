@@ -13,10 +13,10 @@ public class GermsScript : MonoBehaviour , IPointerClickHandler{
 	/// Static count shared by all germs, so each germ's bar shows the total; more than sprt.Length
 	/// - 1 clicks would index past the array.
 	/// </summary>
-	static int n=0;
+	static int clicks=0;
 	// Use this for initialization
 	void Start () {
-		n=0;
+		clicks=0;
 		// Moves the germ to a random spot every 3 s, starting after 2 s.
 		InvokeRepeating("Reposition",2,3);
 
@@ -24,15 +24,15 @@ public class GermsScript : MonoBehaviour , IPointerClickHandler{
 	
 	// Update is called once per frame
 	void Update () {
-		bar.sprite=sprt[n];
+		bar.sprite=sprt[clicks];
 	
 	}
 	
 	public void OnPointerClick( PointerEventData eventData ){
-		n++;
-		print(n);
+		clicks++;
+		print(clicks);
 		AudioHandler.ado.PlayerA(32);
-		if(n==3) {
+		if(clicks==3) {
 		
 			transform.parent.gameObject.SetActive(false);
 			AudioHandler.ado.PlayerA(0);
