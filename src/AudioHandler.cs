@@ -50,12 +50,12 @@ public class AudioHandler : MonoBehaviour {
 		audio.Stop();
 	}
     // In case of appearing animation at a given position
-	public void AnimateA(int ii,Vector3 vec){
-		Instantiate(animat[ii],vec,Quaternion.identity);
+	public void AnimateA(int index,Vector3 vec){
+		Instantiate(animat[index],vec,Quaternion.identity);
 	}
 	// In case of appearing animation  on parent location
-	public void AnimateA(int ii ){
-		Instantiate(animat[ii],transform.position,Quaternion.identity);
+	public void AnimateA(int index ){
+		Instantiate(animat[index],transform.position,Quaternion.identity);
 	}
 
 
