@@ -39,10 +39,10 @@ public class TeethScript : MonoBehaviour , IPointerEnterHandler, IPointerExitHan
 		anim.Play("Rench");
 		if(isFalling) return;
 		isFalling=true;
-		StartCoroutine(fadeIn());
+		StartCoroutine(FallAfterDelay());
 	}
 	
-	IEnumerator fadeIn(){
+	IEnumerator FallAfterDelay(){
 		yield return new WaitForSeconds(1.99f);
 		StartCoroutine(Fall());
 	}
