@@ -10,7 +10,7 @@ public class CameraResizer : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		float targetaspect = ratio.x/ratio.y;
-		float windowaspect = (float)Screen.width / (float)Screen.height;
+		float windowaspect = (float)Screen.width / Screen.height;
 		float scaleheight = windowaspect / targetaspect;
 		Camera camera = GetComponent<Camera>();
 		// Screen narrower than target: full width, bars above and below.
