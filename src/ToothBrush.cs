@@ -18,7 +18,6 @@ public class ToothBrush : MonoBehaviour , IPointerEnterHandler, IPointerExitHand
 	private bool complete;
 	private bool isPasteReady;
 	private Transform bg;
-	private bool isPlayOnce;
 	// Use this for initialization
 	void Start () {
 		complete=false;
@@ -77,11 +76,9 @@ public class ToothBrush : MonoBehaviour , IPointerEnterHandler, IPointerExitHand
 	
 	void DeActive(){
 
-		if(!isPlayOnce) {
-			AudioHandler.ado.StopA();
-			AudioHandler.ado.PlayerA(34);
-			AudioHandler.ado.AnimateA(2);
-		isPlayOnce=true;}
+		AudioHandler.ado.StopA();
+		AudioHandler.ado.PlayerA(34);
+		AudioHandler.ado.AnimateA(2);
 		transform.parent.parent.gameObject.SetActive(false);
 		DentistManager.progress[2]=true;
 		
